@@ -52,8 +52,7 @@ namespace Win32
 		public static void ControlDrawingEnable(IntPtr hWnd)
 		{
 			SendMessage(hWnd,WM_SETREDRAW,(IntPtr)1,IntPtr.Zero);
-			Control Ctrl=Control.FromHandle(hWnd);
-			if (Ctrl!=null) Ctrl.Refresh();
+			Control.FromHandle(hWnd).Refresh();
 		}
 
 
