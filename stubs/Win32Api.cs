@@ -57,16 +57,11 @@ namespace Win32
 
 		// Regions
 		//--------------------------------
-		private static IntPtr AddRegion(Region Rgn)
-		{
-			IntPtr hRgn=(IntPtr)(++LastRegion);
-			Regions[hRgn]=Rgn;
-			return hRgn;
-		}
-
 		public static IntPtr CreateRectRgn(int nLeftRect, int nTopRect, int nRightRect, int nBottomRect)
 		{
-			return AddRegion(new Region(Rectangle.FromLTRB(nLeftRect,nTopRect,nRightRect,nBottomRect)));
+			IntPtr hRgn=(IntPtr)(++LastRegion);
+			Regions[hRgn]=new Region(Rectangle.FromLTRB(nLeftRect,nTopRect,nRightRect,nBottomRect));
+			return hRgn;
 		}
 
 		public static int CombineRgn(IntPtr hrgnDest, IntPtr hrgnSrc1, IntPtr hrgnSrc2, int fnCombineMode)
