@@ -1074,9 +1074,8 @@ namespace VISTA_Skin
 						Win32.Api.MoveWindow(hBackGround , -9990 , -9990 , WasWidth , WasHeight , false);
 				}
 
-			// The window fills the working area from the origin, without going through
-			// WindowState.
-			Win32.Api.MoveWindow(hFORM_Main , 0 , 0 , SystemInformation.WorkingArea.Width , SystemInformation.WorkingArea.Height, repaint);
+			// The window fills the working area, without going through WindowState.
+			Win32.Api.MoveWindow(hFORM_Main , SystemInformation.WorkingArea.X , SystemInformation.WorkingArea.Y , SystemInformation.WorkingArea.Width , SystemInformation.WorkingArea.Height, repaint);
 
 			BTN_DockIn.Visible=false;
 			BTN_DockOut.Visible=false;
@@ -1123,8 +1122,8 @@ namespace VISTA_Skin
 		{
 			string Version="Skin design Jean Dupont\n\nwww.skins.example";
 
-			Form msgBox=new MsgBox_About(Text,Version);
-			msgBox.ShowDialog(this);
+			using (Form msgBox=new MsgBox_About(Text,Version))
+				msgBox.ShowDialog(this);
 		}
 
 

@@ -74,11 +74,11 @@ namespace VISTA_Skin.Tests
 			Run("about box", () =>
 				{
 					string Seen=null;
+					Form Box=null;
 					System.Windows.Forms.Timer Watch=new System.Windows.Forms.Timer();
 					Watch.Interval=100;
 					Watch.Tick+=delegate
 						{
-							Form Box=null;
 							foreach (Form Open in Application.OpenForms) if (Open is MsgBox_About) Box=Open;
 							if (Box==null) return;
 							Watch.Stop();
@@ -87,7 +87,7 @@ namespace VISTA_Skin.Tests
 						};
 					Watch.Start();
 					Click("BTN_About");
-					return Seen=="True|"+Main_Form.Text+"|Skin design Jean Dupont\n\nwww.skins.example";
+					return Seen=="True|"+Main_Form.Text+"|Skin design Jean Dupont\n\nwww.skins.example" && Box.IsDisposed;
 				});
 
 			Run("the About button has its own region", () => HasRegion(Find("BTN_About").Handle));
@@ -104,9 +104,13 @@ namespace VISTA_Skin.Tests
 			Run("maximize and restore", () =>
 				{
 					Rectangle Was=Main_Form.Bounds;
-					Size Area=SystemInformation.WorkingArea.Size;
-					Click("BTN_Maximize");
-					bool Max=Main_Form.Bounds==new Rectangle(Point.Empty,Area) && SK.IsMaximized && Main_Form.BackgroundImage.Size==Area
+					Rectangle Area=SystemInformation.WorkingArea;
+					// The bounds are read before the window manager, which keeps windows off its
+					// margins, has its say.
+					((Button)Find("BTN_Maximize")).PerformClick();
+					Rectangle Asked=Main_Form.Bounds;
+					Pump();
+					bool Max=Area.Location!=Point.Empty && Asked==Area && Main_Form.Bounds==Area && SK.IsMaximized && Main_Form.BackgroundImage.Size==Area.Size
 						&& Find("BTN_Restore").Visible && !Find("BTN_Maximize").Visible && !Find("BTN_DockIn").Visible && !Find("BTN_DockOut").Visible;
 					Click("BTN_Restore");
 					return Max && Main_Form.Bounds==Was && !SK.IsMaximized && Find("BTN_DockIn").Visible && Find("BTN_Maximize").Visible;
@@ -125,9 +129,9 @@ namespace VISTA_Skin.Tests
 			Run("caption double-click maximizes and restores", () =>
 				{
 					Send(0x00A3,0,0);
-					bool Max=SK.IsMaximized && Main_Form.Top==0;
+					bool Max=SK.IsMaximized && Main_Form.Top==SystemInformation.WorkingArea.Top;
 					Send(0x00A3,0,0);
-					return Max && !SK.IsMaximized && Main_Form.Top!=0;
+					return Max && !SK.IsMaximized && Main_Form.Top!=SystemInformation.WorkingArea.Top;
 				});
 
 			Run("client double-click restores only inside the caption band", () =>
