@@ -942,7 +942,7 @@ namespace VISTA_Skin
 									int Width_Form=Width;
 									int Height_Form=Height;
 									int LeftOrRight=0;
-									int Test=SystemInformation.Border3DSize.Width;
+									int BorderWidth=SystemInformation.Border3DSize.Width;
 	 								
 									// The bottom-right grip is a square whose side equals the
 									// bottom strip height. With a 12-pixel strip, on a 442x333
@@ -958,15 +958,15 @@ namespace VISTA_Skin
 										// the system 3D border width. The LeftOrRight flag below
 										// uses only the 8-pixel limit, so the corner zones can be
 										// wider than the side zones.
-										if ((Client_Point.X<=8)&&(Client_Point.X<=Test)) xHitResult=HTLEFT;
+										if ((Client_Point.X<=8)&&(Client_Point.X<=BorderWidth)) xHitResult=HTLEFT;
 										if ((Client_Point.X<=8)) LeftOrRight=1;
 
-										if ((Client_Point.X>=Width_Form-8)&&(Client_Point.X>=Width_Form-Test)) xHitResult=HTRIGHT;
+										if ((Client_Point.X>=Width_Form-8)&&(Client_Point.X>=Width_Form-BorderWidth)) xHitResult=HTRIGHT;
 										if ((Client_Point.X>=Width_Form-8)) LeftOrRight=2;
 
 										// A top hit with a left or right flag becomes a diagonal
 										// corner. Without the flag it is a plain top-edge resize.
-										if ((Client_Point.Y<=Test))
+										if ((Client_Point.Y<=BorderWidth))
 											{		
 												xHitResult=HTTOP;
 												if (LeftOrRight==1)
@@ -981,7 +981,7 @@ namespace VISTA_Skin
 
 										// The bottom edge never yields HTBOTTOMRIGHT here, because
 										// that case was already taken by the square test above.
-										if ((Client_Point.Y>=Height_Form-Test))
+										if ((Client_Point.Y>=Height_Form-BorderWidth))
 											{
 												if (LeftOrRight==1)
 													{xHitResult=HTBOTTOMLEFT;}
