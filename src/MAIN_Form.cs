@@ -911,8 +911,7 @@ namespace VISTA_Skin
 								// A zero WParam means the application is losing activation. The
 								// background layer is put back directly under the main window so
 								// other applications' windows do not come between them.
-								uint WP_X2=(uint)m.WParam;
-								if (WP_X2==0)
+								if ((uint)m.WParam==0)
 									{
 										uint flags=SWP_NOMOVE|SWP_NOSIZE|SWP_NOREDRAW|SWP_NOACTIVATE|SWP_NOSENDCHANGING|SWP_NOOWNERZORDER;
 										Win32.Api.SetWindowPos(hBackGround,Win32.Api.GetWindow(hFORM_Main,GW_HWNDNEXT),0,0,0,0,flags);
